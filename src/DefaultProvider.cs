@@ -1,4 +1,6 @@
+using System.Collections.Specialized;
 using Nolics.ORMapper.Base;
+using Telerik.Notifications.Data.Resources;
 
 namespace Telerik.Notifications.Data
 {
@@ -14,5 +16,14 @@ namespace Telerik.Notifications.Data
         /// through another provider are rejected on save or delete.
         /// </summary>
         private OdbDataProvider odbProvider;
+
+        public override void Initialize(string name, NameValueCollection config)
+        {
+            if (string.IsNullOrEmpty(config["description"]))
+                config["description"] = Messages.DefaultProviderDescription;
+            app = config["applicationName"];
+            odbProvider = new OdbDataProvider(config["connectionString"]);
+            base.Initialize(name, config);
+        }
     }
 }

@@ -179,9 +179,9 @@ namespace Telerik.Notifications.Data
 
             // The first id is added with And and the rest with Or. How the ORM groups the
             // Application condition alongside these Ors depends on how it nests conditions.
-            newsletterCol.AndCondition("ID", QueryCondition.Equal, ids[0]);
+            newsletterCol.AndCondition("NewsletterId", QueryCondition.Equal, ids[0]);
             for (int i = 1; i < ids.Length; i++)
-                newsletterCol.OrCondition("ID", QueryCondition.Equal, ids[i]);
+                newsletterCol.OrCondition("NewsletterId", QueryCondition.Equal, ids[i]);
 
             newsletterCol.LoadAll();
 

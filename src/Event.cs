@@ -47,7 +47,7 @@ namespace Telerik.Notifications.Data
             foreach (NotifTemplate r in Templates_static)
             {
                 ((IOdbClass)this).CurrentTransaction.Join(r);
-                r.DeleteObject();
+                r.Delete();
             }
         }
 

@@ -150,8 +150,8 @@ namespace Telerik.Notifications.Data {
 		IOdbView IOdbView.LoadDSData(OdbSerializationLoad serInfo) {
 			OdbClassHelper.BeginLoadClass(this, serInfo);
 			nn_LoadDSData(serInfo);
-			return(OdbClassHelper.EndLoadClass(this, serInfo, out nn_state,
-				out nn_transaction, out nn_provider, out nn_cache));
+			return(OdbClassHelper.EndLoadClass(this, serInfo, ref nn_state,
+				ref nn_transaction, ref nn_provider, ref nn_cache));
 		}
 		protected virtual void nn_LoadDSData(OdbSerializationLoad serInfo) {
 			// Both the current value (false) and the original value (true) are read, so an object
@@ -186,19 +186,19 @@ namespace Telerik.Notifications.Data {
 			// Runs before CreateClass so a new object starts with its original values equal to its
 			// current ones, leaving nothing for undo to revert.
 			this.nn_committed();
-			OdbClassHelper.CreateClass(this, tran, provider, cache, out nn_state,
-				out nn_provider, out nn_cache);
+			OdbClassHelper.CreateClass(this, tran, provider, cache, ref nn_state,
+				ref nn_provider, ref nn_cache);
 		}
 		void IOdbClass.Undelete() {
-			OdbClassHelper.UndeleteClass(this, out nn_state);
+			OdbClassHelper.UndeleteClass(this, ref nn_state);
 		}
 		void IOdbView.Attach( OdbDataProvider provider, ObDataCache cache ) {
-			OdbClassHelper.AttachProvider(this, provider, cache, out nn_state,
-				out nn_provider, out nn_cache);
+			OdbClassHelper.AttachProvider(this, provider, cache, ref nn_state,
+				ref nn_provider, ref nn_cache);
 		}
 		public virtual void Delete() {
 			nn_DeleteObject();
-			OdbClassHelper.DeleteClass(this, out nn_state);
+			OdbClassHelper.DeleteClass(this, ref nn_state);
 		}
 		#region " Delete object"
 		protected virtual void nn_DeleteObject() {
@@ -222,14 +222,14 @@ namespace Telerik.Notifications.Data {
 		#endregion
 
 		void IOdbClass.Join( Transaction tran ) {
-			OdbClassHelper.JoinTransaction(this, tran, out nn_transaction, out nn_state);
+			OdbClassHelper.JoinTransaction(this, tran, ref nn_transaction, ref nn_state);
 		}
 		/// <summary>
 		/// The framework's transaction state is updated first, then field values are either
 		/// reverted (undo) or accepted as the new originals.
 		/// </summary>
 		void IOdbClass.Leave( Transaction tran, bool undo ) {
-			OdbClassHelper.LeaveTransaction(this, tran, undo, out nn_transaction, out nn_state);
+			OdbClassHelper.LeaveTransaction(this, tran, undo, ref nn_transaction, ref nn_state);
 			if (undo) {
 				nn_undo();
 			} else {
