@@ -165,7 +165,10 @@ namespace Nolics.ORMapper.Base
         }
     }
 
-    /// <summary>The life cycle steps that every entity hands its state to.</summary>
+    /// <summary>
+    /// The life cycle steps that every entity hands its state to. Every column is written on save and a
+    /// link is resolved when it is read, so assignments, key changes and loads need no bookkeeping here.
+    /// </summary>
     public static class OdbClassHelper
     {
         public static void ContructClass(IOdbView obj)
@@ -423,23 +426,24 @@ namespace Nolics.ORMapper.Base
     public class Relation<T> : Query<T> where T : class, IOdbView, new()
     {
         private readonly IOdbClass parent;
+        private readonly string linkProperty;
 
         public Relation(IOdbClass parent, string linkProperty, bool fLoaded)
         {
             this.parent = parent;
-            LinkProperty = linkProperty;
+            this.linkProperty = linkProperty;
         }
-
-        public string LinkProperty { get; }
 
         public void DoAutoRefresh(ObKey fk)
         {
-            Clear();
             Provider = parent.Provider;
-            if (fk.IsNull || Provider == null)
-                return;
             ResetConditions();
-            AndKey(Mapping.Of(typeof(T)).Link(LinkProperty).Fields, fk);
+            if (fk.IsNull || Provider == null)
+            {
+                Clear();
+                return;
+            }
+            AndKey(Mapping.Of(typeof(T)).Link(linkProperty).Fields, fk);
             LoadAll();
         }
 
