@@ -4,12 +4,10 @@ using Nolics.ORMapper.Base;
 
 namespace Telerik.Notifications.Data.Mailing {
 	/// <summary>
-	/// Maps to table sf_Notif_Variable with Application and Name as the primary key columns.
+	/// A named value of one application. Maps to table sf_Notif_Variable with Application and Name
+	/// as the primary key columns.
 	/// </summary>
 	[DataSource, NObject(TableName="sf_Notif_Variable")]
-	/// <summary>
-	/// Variable: a named value of one application
-	/// </summary>
 	public class Variable : IOdbClass, IOdbView, INotifyPropertyChanged {
 		#region "Odb Variables"
 		OdbDataProvider			nn_provider = null;
