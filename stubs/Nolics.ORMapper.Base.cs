@@ -91,22 +91,18 @@ namespace Nolics.ORMapper.Base
 
         protected ObKey(OdbDataProvider provider)
         {
-            Provider = provider;
         }
 
         protected ObKey(ObKey key)
         {
-            Provider = key.Provider;
             isNull = key.isNull;
         }
 
         protected ObKey(OdbDataProvider provider, DBNull _null)
         {
-            Provider = provider;
             isNull = true;
         }
 
-        public OdbDataProvider Provider { get; }
         public bool IsNull { get { return isNull; } }
 
         protected abstract bool KeysEqual(ObKey key);
