@@ -124,8 +124,7 @@ namespace Telerik.Notifications.Data
         }
 
         /// <summary>
-        /// Unlike the other paged lists, this one never assigns total, so the caller's value is
-        /// left unchanged.
+        /// Like the other paged lists, total is the full count, not the page size.
         /// </summary>
         public override IList GetGroups(int from, int max, ref int total, string sortExp)
         {
@@ -136,6 +135,8 @@ namespace Telerik.Notifications.Data
                 groupCollection.OrderBy = sortExp;
             groupCollection.AndCondition("Application", QueryCondition.Equal, this.app);
             groupCollection.LoadAll();
+
+            total = groupCollection.Count;
 
             if (max > 0 || from > 0)
             {
@@ -155,13 +156,13 @@ namespace Telerik.Notifications.Data
         }
 
         /// <summary>
-        /// No Application condition is applied, so a group name used in any application counts as
-        /// existing. The comparison is exact and case-sensitive.
+        /// Only the groups of this application count. The comparison is exact and case-sensitive.
         /// </summary>
         public override bool CheckGroupExist(string groupName)
         {
             Groups groupCollection = new Groups();
             groupCollection.Provider = this.odbProvider;
+            groupCollection.AndCondition("Application", QueryCondition.Equal, this.app);
             groupCollection.LoadAll();
             foreach (Group g in groupCollection)
             {

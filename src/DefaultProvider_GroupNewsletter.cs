@@ -156,7 +156,8 @@ namespace Telerik.Notifications.Data
                 newsletters.OrderBy = sortExp;
 
             // The query runs only when links exist. Otherwise the empty unloaded collection is
-            // returned and total keeps its incoming value.
+            // returned with a total of 0.
+            total = 0;
             if (gr.Newsletters.Count > 0)
             {
                 newsletters.LoadAll();

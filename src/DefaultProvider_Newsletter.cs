@@ -177,8 +177,8 @@ namespace Telerik.Notifications.Data
 
             newsletterCol.AndCondition("Application", QueryCondition.Equal, this.app);
 
-            // The first id is added with And and the rest with Or. How the ORM groups the
-            // Application condition alongside these Ors depends on how it nests conditions.
+            // The first id is added with And and the rest with Or. Each Or joins the group of the
+            // condition before it, so every id stays under the Application condition.
             newsletterCol.AndCondition("NewsletterId", QueryCondition.Equal, ids[0]);
             for (int i = 1; i < ids.Length; i++)
                 newsletterCol.OrCondition("NewsletterId", QueryCondition.Equal, ids[i]);

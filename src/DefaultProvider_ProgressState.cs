@@ -112,7 +112,7 @@ namespace Telerik.Notifications.Data
 
         /// <summary>
         /// Finished states, where Total equals Completed, are dropped before paging, and total is
-        /// never assigned. The i-- after RemoveAt keeps the next element from being skipped.
+        /// the count of the rest. The i-- after RemoveAt keeps the next element from being skipped.
         /// </summary>
         public override IList GetBeingSentStates(int from, int max, ref int total, string sortExp)
         {
@@ -127,6 +127,8 @@ namespace Telerik.Notifications.Data
             for (int i = 0; i < progressStateCol.Count; i++)
                 if (progressStateCol[i].Total == progressStateCol[i].Completed)
                     progressStateCol.RemoveAt(i--);
+
+            total = progressStateCol.Count;
 
             if (max > 0 || from > 0)
             {

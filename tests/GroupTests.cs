@@ -84,6 +84,8 @@ namespace Tests
             int total = 0;
             Assert.Equal(new[] { "b", "c" }, Subjects(Provider.GetNewsletterOfGroup(readers.GroupId, 1, 2, ref total, "Subject")));
             Assert.Equal(3, total);
+            Assert.Empty(Provider.GetNewsletterOfGroup(NewGroup("Empty").GroupId, 0, 5, ref total, null));
+            Assert.Equal(0, total);
             Assert.Equal(new[] { "Readers", "Writers" },
                 Provider.GetGroupOfNewsletter(a.NewsletterId).Cast<IGroup>().Select(g => g.GroupName).OrderBy(n => n));
             Assert.Equal(b.NewsletterId, Provider.GetGroupNewsletterRelation(b.NewsletterId, readers.GroupId).NewsletterId);

@@ -47,7 +47,7 @@ namespace Tests
             NewGroup("Writers");
             total = -1;
             Assert.Single(Provider.GetGroups(1, 1, ref total, "GroupName"));
-            Assert.Equal(-1, total);
+            Assert.Equal(2, total);
         }
 
         [Fact]
@@ -117,7 +117,7 @@ namespace Tests
         }
 
         [Fact]
-        public void AnotherApplicationSeesNoneOfTheItemsButGroupNamesAndSettingsSpanApplications()
+        public void AnotherApplicationSeesNoneOfTheItemsButSettingsSpanApplications()
         {
             NewNewsletter("a");
             NewGroup("Readers");
@@ -129,7 +129,7 @@ namespace Tests
             Assert.Empty(other.GetGroups(null));
             Assert.Empty(other.GetSubscribers());
             Assert.Null(other.GetSubscriber("ann@x.org"));
-            Assert.True(other.CheckGroupExist("Readers"));
+            Assert.False(other.CheckGroupExist("Readers"));
             Assert.Single(other.GetAllSettings());
         }
 

@@ -26,6 +26,9 @@ namespace Tests
             Assert.Equal(-1f, Provider.GetPercentage(Guid.NewGuid()));
             Assert.Equal(2, Provider.GetStates().Count);
             Assert.Equal(new[] { sending }, Provider.GetBeingSentStates(null).Cast<ProgressState>().Select(s => s.NewsletterId));
+            int total = -1;
+            Assert.Empty(Provider.GetBeingSentStates(1, 1, ref total, null));
+            Assert.Equal(1, total);
 
             ProgressState loaded = (ProgressState)Provider.GetState(sending);
             loaded.Completed = 120;
