@@ -66,7 +66,7 @@ namespace Telerik.Notifications.Data
             gs = (GroupSubscriber)Nolics.ORMapper.Base.OdbClass.LoadByPrimaryKey(gs, this.odbProvider, ObDataCache.Current);
             if (gs != null)
             {
-                IOdbClass cls = (IOdbClass)gs;
+                IOdbClass cls = gs;
                 if (cls.CurrentTransaction == null)
                     new Transaction().Join(cls);
             }

@@ -81,17 +81,17 @@ namespace Telerik.Notifications.Data
             if (moduleEventId == Guid.Empty)
                 return null;
 
-            ModuleEvent modevewnt = new ModuleEvent();
-            modevewnt.ModuleId = moduleEventId;
-            modevewnt.Application = this.app;
-            modevewnt = (ModuleEvent)Nolics.ORMapper.Base.OdbClass.LoadByPrimaryKey(modevewnt, this.odbProvider, ObDataCache.Current);
-            if (modevewnt != null)
+            ModuleEvent moduleEvent = new ModuleEvent();
+            moduleEvent.ModuleId = moduleEventId;
+            moduleEvent.Application = this.app;
+            moduleEvent = (ModuleEvent)Nolics.ORMapper.Base.OdbClass.LoadByPrimaryKey(moduleEvent, this.odbProvider, ObDataCache.Current);
+            if (moduleEvent != null)
             {
-                IOdbClass cls = modevewnt;
+                IOdbClass cls = moduleEvent;
                 if (cls.CurrentTransaction == null)
                     new Transaction().Join(cls);
             }
-            return modevewnt;
+            return moduleEvent;
         }
 
         public override IList GetModuleEvents()

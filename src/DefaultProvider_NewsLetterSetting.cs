@@ -24,7 +24,7 @@ namespace Telerik.Notifications.Data
             if (setting == null)
                 throw new ArgumentNullException("NewsLetterSetting");
 
-            IOdbClass cls = setting as IOdbClass;
+            IOdbClass cls = setting;
 
             if (cls == null)
                 throw new NotSupportedException(string.Format(Messages.NotSupportedType, setting.GetType().Name));
@@ -81,7 +81,7 @@ namespace Telerik.Notifications.Data
                 if (setting == null)
                     throw new ArgumentNullException("NewsLetterSetting");
 
-                IOdbClass cls = setting as IOdbClass;
+                IOdbClass cls = setting;
 
                 if (cls == null)
                     throw new NotSupportedException(string.Format(Messages.NotSupportedType, setting.GetType().Name));

@@ -422,9 +422,9 @@ namespace Telerik.Notifications.Data
             ISubscriber sub = GetSubscriber(email);
             if (sub != null)
             {
-                IOdbClass oView = (IOdbClass)sub;
-                if (oView.CurrentTransaction == null)
-                    new Transaction().Join(oView);
+                IOdbClass cls = (IOdbClass)sub;
+                if (cls.CurrentTransaction == null)
+                    new Transaction().Join(cls);
             }
             else
                 return "{" + columnName + "}";

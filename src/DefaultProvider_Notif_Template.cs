@@ -13,12 +13,12 @@ namespace Telerik.Notifications.Data
     {
         public override INotifTemplate CreateTemplate(Guid eventId, Guid moduleId)
         {
-            NotifTemplate e = new NotifTemplate();
-            e.EventId = eventId;
-            e.Application = this.app;
-            e.ModuleId = moduleId;
+            NotifTemplate template = new NotifTemplate();
+            template.EventId = eventId;
+            template.Application = this.app;
+            template.ModuleId = moduleId;
 
-            return e;
+            return template;
         }
 
         public override void SaveTemplate(INotifTemplate templete)

@@ -156,7 +156,7 @@ namespace Telerik.Notifications.Data
             IProgressState state = GetState(newsletterId);
 
             if (state != null)
-                return ((float)state.Completed / (float)state.Total) * 100;
+                return ((float)state.Completed / state.Total) * 100;
             else
                 return -1;
         }

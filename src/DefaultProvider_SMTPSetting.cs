@@ -79,17 +79,17 @@ namespace Telerik.Notifications.Data
             if (smtpSettingId == Guid.Empty)
                 return null;
 
-            SMTPSetting gr = new SMTPSetting();
-            gr.SmtpSettingId = smtpSettingId;
-            gr.Application = this.app;
-            gr = (SMTPSetting)Nolics.ORMapper.Base.OdbClass.LoadByPrimaryKey(gr, this.odbProvider, ObDataCache.Current);
-            if (gr != null)
+            SMTPSetting setting = new SMTPSetting();
+            setting.SmtpSettingId = smtpSettingId;
+            setting.Application = this.app;
+            setting = (SMTPSetting)Nolics.ORMapper.Base.OdbClass.LoadByPrimaryKey(setting, this.odbProvider, ObDataCache.Current);
+            if (setting != null)
             {
-                IOdbClass cls = gr;
+                IOdbClass cls = setting;
                 if (cls.CurrentTransaction == null)
                     new Transaction().Join(cls);
             }
-            return gr;
+            return setting;
         }
 
         /// <summary>
