@@ -256,23 +256,23 @@ namespace Telerik.Notifications.Data
                 this.SubscriberId = ((System.Guid)(nn_pkeys[1]));
             }
         }
-        private PropertyChangedEventHandler h;
+        private PropertyChangedEventHandler propertyChangedHandler;
         /// <summary>
         /// Използва се за подържане на XML data-binding.
         /// </summary>
         public event PropertyChangedEventHandler PropertyChanged
         {
             // Synchronized on an instance accessor locks on this object, so concurrent subscribe
-            // and unsubscribe do not lose updates to h.
+            // and unsubscribe do not lose updates to propertyChangedHandler.
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             add
             {
-                h = (PropertyChangedEventHandler)System.Delegate.Combine(h, value);
+                propertyChangedHandler = (PropertyChangedEventHandler)System.Delegate.Combine(propertyChangedHandler, value);
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove
             {
-                h = (PropertyChangedEventHandler)System.Delegate.Remove(h, value);
+                propertyChangedHandler = (PropertyChangedEventHandler)System.Delegate.Remove(propertyChangedHandler, value);
             }
         }
         /// <summary>
@@ -280,8 +280,8 @@ namespace Telerik.Notifications.Data
         /// </summary>
         public virtual void FirePropertyChanged(string propertyName)
         {
-            // h is null while nobody has subscribed and is passed to the helper as it is.
-            OdbClassHelper.PropertyChanged(h, this, propertyName);
+            // The handler is null while nobody has subscribed and is passed to the helper as it is.
+            OdbClassHelper.PropertyChanged(propertyChangedHandler, this, propertyName);
         }
         ObKey IOdbClass.GetPrimaryKey()
         {

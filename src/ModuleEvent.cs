@@ -207,17 +207,17 @@ namespace Telerik.Notifications.Data
 
 		#region Entity PropertyChanged Events
 
-		private PropertyChangedEventHandler i;
+		private PropertyChangedEventHandler propertyChangedHandler;
 		public event PropertyChangedEventHandler PropertyChanged
 		{
 			// Synchronized add/remove locks on this instance, so concurrent subscribers do not
 			// lose handlers.
-			[MethodImpl(MethodImplOptions.Synchronized)] add { i += value; }
-			[MethodImpl(MethodImplOptions.Synchronized)] remove { i -= value; }
+			[MethodImpl(MethodImplOptions.Synchronized)] add { propertyChangedHandler += value; }
+			[MethodImpl(MethodImplOptions.Synchronized)] remove { propertyChangedHandler -= value; }
 		}
 		public virtual void FirePropertyChanged( string propertyName )
 		{
-			OdbClassHelper.PropertyChanged( i, this, propertyName );
+			OdbClassHelper.PropertyChanged( propertyChangedHandler, this, propertyName );
 		}
 
 

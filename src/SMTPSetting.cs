@@ -227,9 +227,9 @@ namespace Telerik.Notifications.Data {
 
 		#region INotifyPropertyChanged event Implementation
 		/// <summary>
-		/// Handlers are kept in d, and FirePropertyChanged passes d to the helper.
+		/// Handlers are kept in propertyChangedHandler, which FirePropertyChanged passes to the helper.
 		/// </summary>
-		private System.ComponentModel.PropertyChangedEventHandler d;
+		private System.ComponentModel.PropertyChangedEventHandler propertyChangedHandler;
 
 		/// <summary>This event raised each time property value is changed.</summary>
 		public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged
@@ -239,12 +239,12 @@ namespace Telerik.Notifications.Data {
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				d += value;
+				propertyChangedHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				d -= value;
+				propertyChangedHandler -= value;
 			}
 		}
 
@@ -253,7 +253,7 @@ namespace Telerik.Notifications.Data {
 		///
 		virtual public void FirePropertyChanged(System.String propertyName)
 		{
-			OdbClassHelper.PropertyChanged(d, ((IOdbClass)this), propertyName);
+			OdbClassHelper.PropertyChanged(propertyChangedHandler, this, propertyName);
 		}
 		#endregion //INotifyPropertyChanged event Implementation
 

@@ -241,15 +241,15 @@ namespace Telerik.Notifications.Data
 
 		#endregion
 		#region PropertyChanged
-		private PropertyChangedEventHandler p;
+		private PropertyChangedEventHandler propertyChangedHandler;
 		public event PropertyChangedEventHandler PropertyChanged 
 		{
 			// Synchronized on an instance accessor locks on this object, so concurrent subscribe
 			// and unsubscribe calls do not lose handlers.
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			add { p += value; } 
+			add { propertyChangedHandler += value; } 
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			remove { p -= value; }
+			remove { propertyChangedHandler -= value; }
 		}
 
 		/// <summary>
@@ -257,7 +257,7 @@ namespace Telerik.Notifications.Data
 		/// </summary>
 		public virtual void FirePropertyChanged(string propertyName) 
 		{
-			OdbClassHelper.PropertyChanged(p,this, propertyName);
+			OdbClassHelper.PropertyChanged(propertyChangedHandler,this, propertyName);
 		}
 		#endregion
 
