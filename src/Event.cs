@@ -138,7 +138,7 @@ namespace Telerik.Notifications.Data
             }
         }
 
-        [LinkTo(LinkFields = "Application,ModuleId", Indexed = true, Constraint = 0)]
+        [LinkTo(LinkFields = "Application,ModuleId", Indexed = true, Constraint = ConstraintModes.None)]
         public virtual ModuleEvent ModuleEvent_lnk
         {
             get

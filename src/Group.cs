@@ -116,25 +116,25 @@ namespace Telerik.Notifications.Data
 		public virtual string Application
 		{
 			get { return _fld__Application; }
-			set  { OdbClassHelper.CheckCPAssign((IOdbView)this,"Application",_fld__Application,value); _fld__Application = value; FirePropertyChanged("Application"); }
+			set  { OdbClassHelper.CheckCPAssign(this,"Application",_fld__Application,value); _fld__Application = value; FirePropertyChanged("Application"); }
 		}
 		[GuidValueAttribute(AutoGenGUID=true),NControlProperty(NControlPropertyTypes.Filter,Ordinal=1)]
 		public virtual System.Guid GroupId
 		{
 			get { return _fld__GroupId; }
-			set  { OdbClassHelper.CheckCPAssign((IOdbView)this,"GroupId",_fld__GroupId,value); _fld__GroupId = value; FirePropertyChanged("GroupId"); }
+			set  { OdbClassHelper.CheckCPAssign(this,"GroupId",_fld__GroupId,value); _fld__GroupId = value; FirePropertyChanged("GroupId"); }
 		}
 		[StringValueAttribute(Length=50)]
 		public virtual string GroupName
 		{
 			get { return _fld__GroupName; }
-			set  { OdbClassHelper.CheckAssign((IOdbView)this,"GroupName",_fld__GroupName,value); _fld__GroupName = value; FirePropertyChanged("GroupName"); }
+			set  { OdbClassHelper.CheckAssign(this,"GroupName",_fld__GroupName,value); _fld__GroupName = value; FirePropertyChanged("GroupName"); }
 		}
 		[DateValueAttribute]
 		public virtual System.DateTime DateCreated
 		{
 			get { return _fld__DateCreated; }
-			set  { OdbClassHelper.CheckAssign((IOdbView)this,"DateCreated",_fld__DateCreated,value); _fld__DateCreated = value; FirePropertyChanged("DateCreated"); }
+			set  { OdbClassHelper.CheckAssign(this,"DateCreated",_fld__DateCreated,value); _fld__DateCreated = value; FirePropertyChanged("DateCreated"); }
 		}
 
 		[RelationToAttribute(ChildLinkProperty="Group_lnk",Transient=true)]

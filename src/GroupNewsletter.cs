@@ -409,14 +409,14 @@ namespace Telerik.Notifications.Data
 		/// </summary>
 		protected virtual ObKey nn_GetForeignKey(int index)
 		{
-			if (index == (int)0)
+			if (index == 0)
 			{
 				// An incomplete key yields a null foreign key, mirroring the check in the link
 				// getter.
 				if (_fld__Application == null || _fld__GroupId == default(System.Guid)) return new FK__Group_lnk(((IOdbView)this).Provider, DBNull.Value);
 				return new FK__Group_lnk(((IOdbView)this).Provider, _fld__Application, _fld__GroupId);
 			}
-			else if (index == (int)1)
+			else if (index == 1)
 			{
 				if (_fld__Application == null || _fld__NewsletterId == default(System.Guid)) return new FK__Newsletter_lnk(((IOdbView)this).Provider, DBNull.Value);
 				return new FK__Newsletter_lnk(((IOdbView)this).Provider, _fld__Application, _fld__NewsletterId);

@@ -426,8 +426,8 @@ namespace Telerik.Notifications.Data
 				object[] oa = key.Keys();
 				// The order must match Keys(): index 0 is Application and index 1 is ModuleId.
 				// This follows the Key ordinals, where ModuleId has Ordinal = 1.
-				f__Application = (string)oa[-0+0] ;
-				f__ModuleId = (Guid)oa[-0+1] ;
+				f__Application = (string)oa[0] ;
+				f__ModuleId = (Guid)oa[1] ;
 			}
 			public PrimaryKey( OdbDataProvider _provider, System.DBNull _null ) : base( _provider, _null )
 			{
@@ -454,8 +454,8 @@ namespace Telerik.Notifications.Data
 			{
 				// Same order as the ObKey constructor reads them back: Application, then ModuleId.
 				object[] oa = new object[2];
-				oa[-0+0] = f__Application;
-				oa[-0+1] = f__ModuleId;
+				oa[0] = f__Application;
+				oa[1] = f__ModuleId;
 				return oa;
 			}
 		}

@@ -39,7 +39,7 @@ namespace Telerik.Notifications.Data
 
 		public void VerifyObject()
 		{
-			IOdbClass obj = this as IOdbClass;
+			IOdbClass obj = this;
 			if (obj.CurrentState != OdbObjectStates.Deleted)
 			{
 				// HasPausedEmails and Failed are derived flags, recomputed on every verification:

@@ -377,7 +377,7 @@ namespace Telerik.Notifications.Data
 				}
 				else
 				{
-					this._fld__Event_lnk.Resolve(new Event.PrimaryKey(((IOdbView)this).Provider, this._fld__Application, this._fld__ModuleId, this._fld__EventId), (IOdbView)this);
+					this._fld__Event_lnk.Resolve(new Event.PrimaryKey(((IOdbView)this).Provider, this._fld__Application, this._fld__ModuleId, this._fld__EventId), this);
 				}
 				return this._fld__Event_lnk.Value;
 			}

@@ -353,7 +353,7 @@ namespace Telerik.Notifications.Data
 		}
 		protected virtual void nn_verifyData()
 		{
-			if ( ((string)(Application)) != null && ((string)(Application)).Length > 50 )
+			if ( Application != null && Application.Length > 50 )
 				throw new LengthException("Application" , 50);
 		}
 		void IOdbClass.Join(Transaction tran)

@@ -58,7 +58,7 @@ namespace Telerik.Notifications.Data {
 			set {
 				// Key columns go through CheckCPAssign and the other columns through CheckAssign;
 				// new key columns should follow the same split.
-				OdbClassHelper.CheckCPAssign(this, "Application", (object)_fld__Application, (object)value);
+				OdbClassHelper.CheckCPAssign(this, "Application", _fld__Application, value);
 				_fld__Application = value;
 				FirePropertyChanged("Application");
 			}
@@ -75,7 +75,7 @@ namespace Telerik.Notifications.Data {
 			}
 
 			set {
-				OdbClassHelper.CheckCPAssign(this, "SmtpSettingId", (object)_fld__SmtpSettingId, (object)value);
+				OdbClassHelper.CheckCPAssign(this, "SmtpSettingId", _fld__SmtpSettingId, value);
 				_fld__SmtpSettingId = value;
 				FirePropertyChanged("SmtpSettingId");
 			}
@@ -91,7 +91,7 @@ namespace Telerik.Notifications.Data {
 			}
 
 			set {
-				OdbClassHelper.CheckAssign(this, "SettingName", (object)_fld__SettingName, (object)value);
+				OdbClassHelper.CheckAssign(this, "SettingName", _fld__SettingName, value);
 				_fld__SettingName = value;
 				FirePropertyChanged("SettingName");
 			}
@@ -107,7 +107,7 @@ namespace Telerik.Notifications.Data {
 			}
 
 			set {
-				OdbClassHelper.CheckAssign(this, "Host", (object)_fld__Host, (object)value);
+				OdbClassHelper.CheckAssign(this, "Host", _fld__Host, value);
 				_fld__Host = value;
 				FirePropertyChanged("Host");
 			}
@@ -123,7 +123,7 @@ namespace Telerik.Notifications.Data {
 			}
 
 			set {
-				OdbClassHelper.CheckAssign(this, "Username", (object)_fld__Username, (object)value);
+				OdbClassHelper.CheckAssign(this, "Username", _fld__Username, value);
 				_fld__Username = value;
 				FirePropertyChanged("Username");
 			}
@@ -139,7 +139,7 @@ namespace Telerik.Notifications.Data {
 			}
 
 			set {
-				OdbClassHelper.CheckAssign(this, "Password", (object)_fld__Password, (object)value);
+				OdbClassHelper.CheckAssign(this, "Password", _fld__Password, value);
 				_fld__Password = value;
 				FirePropertyChanged("Password");
 			}
@@ -155,7 +155,7 @@ namespace Telerik.Notifications.Data {
 			}
 
 			set {
-				OdbClassHelper.CheckAssign(this, "TestDate", (object)_fld__TestDate, (object)value);
+				OdbClassHelper.CheckAssign(this, "TestDate", _fld__TestDate, value);
 				_fld__TestDate = value;
 				FirePropertyChanged("TestDate");
 			}
@@ -171,7 +171,7 @@ namespace Telerik.Notifications.Data {
 			}
 
 			set {
-				OdbClassHelper.CheckAssign(this, "status", (object)_fld__status, (object)value);
+				OdbClassHelper.CheckAssign(this, "status", _fld__status, value);
 				_fld__status = value;
 				FirePropertyChanged("status");
 			}
@@ -187,7 +187,7 @@ namespace Telerik.Notifications.Data {
 			}
 
 			set {
-				OdbClassHelper.CheckAssign(this, "SSL", (object)_fld__SSL, (object)value);
+				OdbClassHelper.CheckAssign(this, "SSL", _fld__SSL, value);
 				_fld__SSL = value;
 				FirePropertyChanged("SSL");
 			}
@@ -203,7 +203,7 @@ namespace Telerik.Notifications.Data {
 			}
 
 			set {
-				OdbClassHelper.CheckAssign(this, "Active", (object)_fld__Active, (object)value);
+				OdbClassHelper.CheckAssign(this, "Active", _fld__Active, value);
 				_fld__Active = value;
 				FirePropertyChanged("Active");
 			}
@@ -219,7 +219,7 @@ namespace Telerik.Notifications.Data {
 			}
 
 			set {
-				OdbClassHelper.CheckAssign(this, "Port", (object)_fld__Port, (object)value);
+				OdbClassHelper.CheckAssign(this, "Port", _fld__Port, value);
 				_fld__Port = value;
 				FirePropertyChanged("Port");
 			}
@@ -281,20 +281,20 @@ namespace Telerik.Notifications.Data {
 		/// </summary>
 		protected  virtual void nn_LoadDSData(OdbSerializationLoad serInfo) {
 			// Fields
-			this._fld__Application = (System.String)((object)serInfo.GetValue("Application", false));
-			this._org__Application = (System.String)((object)serInfo.GetValue("Application", true));
+			this._fld__Application = (System.String)serInfo.GetValue("Application", false);
+			this._org__Application = (System.String)serInfo.GetValue("Application", true);
 			// Guid, date, bool and int columns go through the attribute helpers when loading, and
 			// the matching ValueToDS or SaveAsBool helpers are used when saving.
 			this._fld__SmtpSettingId = GuidValueAttribute.ValueFromDS(serInfo.GetValue("SmtpSettingId", false));
 			this._org__SmtpSettingId = GuidValueAttribute.ValueFromDS(serInfo.GetValue("SmtpSettingId", true));
-			this._fld__SettingName = (System.String)((object)serInfo.GetValue("SettingName", false));
-			this._org__SettingName = (System.String)((object)serInfo.GetValue("SettingName", true));
-			this._fld__Host = (System.String)((object)serInfo.GetValue("Host", false));
-			this._org__Host = (System.String)((object)serInfo.GetValue("Host", true));
-			this._fld__Username = (System.String)((object)serInfo.GetValue("Username", false));
-			this._org__Username = (System.String)((object)serInfo.GetValue("Username", true));
-			this._fld__Password = (System.String)((object)serInfo.GetValue("Password", false));
-			this._org__Password = (System.String)((object)serInfo.GetValue("Password", true));
+			this._fld__SettingName = (System.String)serInfo.GetValue("SettingName", false);
+			this._org__SettingName = (System.String)serInfo.GetValue("SettingName", true);
+			this._fld__Host = (System.String)serInfo.GetValue("Host", false);
+			this._org__Host = (System.String)serInfo.GetValue("Host", true);
+			this._fld__Username = (System.String)serInfo.GetValue("Username", false);
+			this._org__Username = (System.String)serInfo.GetValue("Username", true);
+			this._fld__Password = (System.String)serInfo.GetValue("Password", false);
+			this._org__Password = (System.String)serInfo.GetValue("Password", true);
 			this._fld__TestDate = DateValueAttribute.ValueFromDS(serInfo.GetValue("TestDate", false));
 			this._org__TestDate = DateValueAttribute.ValueFromDS(serInfo.GetValue("TestDate", true));
 			this._fld__status = BooleanValueAttribute.ValueFromDS(serInfo.GetValue("status", false));

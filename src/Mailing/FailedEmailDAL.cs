@@ -266,16 +266,16 @@ namespace Telerik.Notifications.Data.Mailing
 
 		protected virtual void nn_LoadDSData(OdbSerializationLoad serInfo)
 		{
-            _fld__NewsletterId = (System.Guid)GuidValueAttribute.ValueFromDS(serInfo.GetValue("NewsletterId", false));
+            _fld__NewsletterId = GuidValueAttribute.ValueFromDS(serInfo.GetValue("NewsletterId", false));
             // Both the current and the original values are read, so a loaded object starts with no
             // pending changes.
-            _org__NewsletterId = (System.Guid)GuidValueAttribute.ValueFromDS(serInfo.GetValue("NewsletterId", true));
+            _org__NewsletterId = GuidValueAttribute.ValueFromDS(serInfo.GetValue("NewsletterId", true));
             _fld__Email = (System.String)serInfo.GetValue("Email", false);
             _org__Email = (System.String)serInfo.GetValue("Email", true);
             _fld__Name = (System.String)serInfo.GetValue("Name", false);
             _org__Name = (System.String)serInfo.GetValue("Name", true);
-            _fld__FailedDate = (System.DateTime)DateValueAttribute.ValueFromDS(serInfo.GetValue("FailedDate", false));
-            _org__FailedDate = (System.DateTime)DateValueAttribute.ValueFromDS(serInfo.GetValue("FailedDate", true));
+            _fld__FailedDate = DateValueAttribute.ValueFromDS(serInfo.GetValue("FailedDate", false));
+            _org__FailedDate = DateValueAttribute.ValueFromDS(serInfo.GetValue("FailedDate", true));
             _fld__FailedReason = (System.String)serInfo.GetValue("FailedReason", false);
             _org__FailedReason = (System.String)serInfo.GetValue("FailedReason", true);
             // Data has just been replaced, so any link resolved before the load may point at the
