@@ -229,7 +229,6 @@ namespace Telerik.Notifications.Data
 				OdbClassHelper.CheckCPAssign(this, "TemplateId", _fld__TemplateId, value);
 				_fld__TemplateId = value;
 				FirePropertyChanged("TemplateId");
-				return ;
 			}
 		}
 
@@ -242,7 +241,6 @@ namespace Telerik.Notifications.Data
 				OdbClassHelper.CheckAssign(this, "Subject", _fld__Subject, value);
 				_fld__Subject = value;
 				FirePropertyChanged("Subject");
-				return ;
 			}
 		}
 
@@ -255,7 +253,6 @@ namespace Telerik.Notifications.Data
 				OdbClassHelper.CheckAssign(this, "Sender", _fld__Sender, value);
 				_fld__Sender = value;
 				FirePropertyChanged("Sender");
-				return ;
 			}
 		}
 
@@ -268,7 +265,6 @@ namespace Telerik.Notifications.Data
 				OdbClassHelper.CheckAssign(this, "SenderAddress", _fld__SenderAddress, value);
 				_fld__SenderAddress = value;
 				FirePropertyChanged("SenderAddress");
-				return ;
 			}
 		}
 
@@ -281,7 +277,6 @@ namespace Telerik.Notifications.Data
 				OdbClassHelper.CheckAssign(this, "Content", _fld__Content, value);
 				_fld__Content = value;
 				FirePropertyChanged("Content");
-				return ;
 			}
 		}
 

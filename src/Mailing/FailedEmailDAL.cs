@@ -366,9 +366,7 @@ namespace Telerik.Notifications.Data.Mailing
 
 			if (this.Email != null && this.Email.Length > 50)
 				throw new LengthException("Email", 50);
-			// Name and FailedReason carry no length limit and are read here without any check.
-			var _Name = this.Name;
-			var _FailedReason = this.FailedReason;
+			// Name and FailedReason carry no length limit.
 		}
 
 
